@@ -311,12 +311,10 @@ public class main_menu : MonoBehaviour {
 	public void quityes(){
 		Application.Quit ();
 	}
-	/// <summary>
-	/// Leaves quitbool true, so the next Escape runs the closing branch of quit first.
-	/// </summary>
 	public void quitno(){
 		quitshow.SetActive (false);
 		Main_menu.SetActive (true);
+		quitbool = false;
 	}
 
 
