@@ -118,7 +118,7 @@ public class main_menu : MonoBehaviour {
 		if (Input.GetKeyDown (KeyCode.Escape) && Main_menu.activeInHierarchy) {
 			quit ();
 			if (PlayerPrefs.GetString ("adsRemove") != "yes") {
-				AdsManager.Instance.ShowApplovzzzinHeyzapp();
+				AdsManager.Instance.ShowApplovinHeyzap();
 			}
 		}
 

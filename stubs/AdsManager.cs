@@ -14,7 +14,7 @@ public class AdsManager {
 		Show("interstitial");
 	}
 
-	public void ShowApplovzzzinHeyzapp() {
+	public void ShowApplovinHeyzap() {
 		Show("Applovin/Heyzap");
 	}
 
