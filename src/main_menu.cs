@@ -327,7 +327,7 @@ public class main_menu : MonoBehaviour {
 
 
 		// Interstitial shows when going from main menu to car selection unless ads are removed.
-		if (PlayerPrefs.GetString ("adsRemove") != "yes"&&PlayerPrefs.GetString ("adsRemove") != "yes") {
+		if (PlayerPrefs.GetString ("adsRemove") != "yes") {
 			AdsManager.Instance.ShowInterstitial ();
 		}
 	
