@@ -1,4 +1,4 @@
-// One short test a job of shared/jobs.md, through the scenes that example/ builds. The engine's state
+// One short test for each thing the game does, through the scenes that example/ builds. The engine's state
 // is static, so the tests sit in one class, which xunit runs one test at a time.
 using System.Collections.Generic;
 using UnityEngine;
