@@ -295,7 +295,7 @@ public class main_menu : MonoBehaviour {
 
 
 	/// <summary>
-	/// Toggles the quit panel, so pressing Escape twice closes it again.
+	/// Toggles the quit panel: one call shows it over the main menu, the next hides it again.
 	/// </summary>
 	public void quit(){
 		if(!quitbool){
